@@ -11,7 +11,6 @@ using Microsoft.Win32;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Runtime.InteropServices;
-using Interop.GETAVIINFOLib;
 
 namespace TPL2TGA.Base
 {
@@ -257,6 +256,72 @@ namespace TPL2TGA.Base
 			/// </summary>
 			public double length = 0;
 			public string path = "";
+
+			/// <summary>
+			/// Resolves the movie file (a relative name against basePath) and reads its length from
+			/// the video stream header ("strh" of type "vids"); false with a message when the file
+			/// is missing or has no readable video stream.
+			/// </summary>
+			public bool Load(string text, string basePath, out string validationEntry)
+			{
+				validationEntry = "";
+				path = text.Trim();
+				if (basePath != "" && !Path.IsPathRooted(path))
+				{
+					path = Utility.GetAbsolutePath(basePath, path);
+				}
+				if (!File.Exists(path))
+				{
+					validationEntry = string.Format(Utility.baseRes.GetString("errorFileNotFound"), path);
+					return (false);
+				}
+				try
+				{
+					using (BinaryReader br = new BinaryReader(File.OpenRead(path), Encoding.ASCII))
+					{
+						if (new string(br.ReadChars(4)) == "RIFF")
+						{
+							br.ReadInt32();
+							br.ReadChars(4);
+							while (br.BaseStream.Position + 8 <= br.BaseStream.Length)
+							{
+								string id = new string(br.ReadChars(4));
+								int size = br.ReadInt32();
+								if (id == "LIST")
+								{
+									// Lists are entered by reading only their type; "movi" holds
+									// the frames and is skipped whole.
+									if (new string(br.ReadChars(4)) == "movi")
+									{
+										br.BaseStream.Seek(size - 4 + (size & 1), SeekOrigin.Current);
+									}
+									continue;
+								}
+								byte[] chunk = br.ReadBytes(size + (size & 1));
+								if (id == "strh" && Encoding.ASCII.GetString(chunk, 0, 4) == "vids")
+								{
+									byte[] raw = new byte[Marshal.SizeOf(typeof(AVIHeader))];
+									Array.Copy(chunk, raw, Math.Min(chunk.Length, raw.Length));
+									GCHandle handle = GCHandle.Alloc(raw, GCHandleType.Pinned);
+									AVIHeader header = (AVIHeader)Marshal.PtrToStructure(handle.AddrOfPinnedObject(), typeof(AVIHeader));
+									handle.Free();
+									if (header.dwRate > 0)
+									{
+										length = (double)header.dwLength * header.dwScale / header.dwRate;
+										return (true);
+									}
+									break;
+								}
+							}
+						}
+					}
+				}
+				catch (Exception)
+				{
+				}
+				validationEntry = string.Format(Utility.baseRes.GetString("errorReadMovie"), path);
+				return (false);
+			}
 		}
 	}
 }
