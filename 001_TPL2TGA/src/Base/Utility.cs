@@ -17,7 +17,7 @@ namespace TPL2TGA.Base
 		public static string AIR_FILTER = "AIR Files(*.air)|*.air";
 		public static string RGN_FILTER = "Region Files(*.rgn)|*.rgn";
 		public static string EFC_FILTER = "Style Files(*.efc)|*.efc";
-		public static string FRW_FILTER = "FrwTitle.exe(FrwTitle.exe)|FrwTitle.EXE";
+		public static string FRW_FILTER = "FrwTitle.exe(FrwTitle.exe)|FrwTitle.exe";
 
 		private static FileViewer fileViewer = new FileViewer();
 
