@@ -33,6 +33,7 @@ namespace Tests
 			bool applied = false;
 			string[] msg = null;
 			Exception error = null;
+			bool forced = false;
 			Thread t = new Thread(() =>
 			{
 				try
@@ -68,6 +69,7 @@ namespace Tests
 							}
 							if (DateTime.Now > end)
 							{
+								forced = true;
 								f.Close();
 								return;
 							}
@@ -88,6 +90,7 @@ namespace Tests
 			t.Start();
 			Assert.True(t.Join(40000), "the settings dialog did not close");
 			Assert.Null(error);
+			Assert.False(forced, "a window stayed open");
 			message = msg;
 			return applied;
 		}
