@@ -55,7 +55,6 @@ namespace TPL2TGA.Base
 			{
 				targetDirectory = new FileInfo(System.Windows.Forms.Application.ExecutablePath);
 				validatingReader.Schemas.Add(null, targetDirectory.DirectoryName + "\\" + moduleName + ".xsd");
-				validatingReader.XmlResolver = null;
 				validatingReader.ValidationType = ValidationType.Schema;
 				while (validatingReader.Read());
 				fs.Close();
