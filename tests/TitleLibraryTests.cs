@@ -19,8 +19,8 @@ namespace Tests
 	public class TitleLibraryTests
 	{
 		/// <summary>
-		/// Runs action on an STA thread; every window it opens (message boxes, dialogs) is handed
-		/// to answer. Returns the exception action threw, or null.
+		/// Runs action on an STA thread; every modal window it opens (message boxes, dialogs) is
+		/// handed to answer. Returns the exception action threw, or null.
 		/// </summary>
 		internal static Exception RunAnswering(Action action, Action<Form> answer, List<string> captions)
 		{
@@ -33,6 +33,8 @@ namespace Tests
 				{
 					foreach (Form form in new List<Form>(System.Linq.Enumerable.Cast<Form>(Application.OpenForms)))
 					{
+						if (!form.Modal)
+							continue;
 						captions.Add(form.Text);
 						answer(form);
 					}
