@@ -758,7 +758,7 @@ namespace TPL2TGA
 				ArrayList log;
 				// An invalid preset only raises a warning; it is still loaded and saved as the
 				// module's settings.
-				if (!ns.isValid(out log))
+				if (!(settingsValid = ns.isValid(out log)))
 				{
 					s = Utility.JoinLog(log);
 					Utility.ShowWarning(s,Utility.baseRes.GetString("captionLoadPreset"));
