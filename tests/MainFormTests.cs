@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
-using System.Resources;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
