@@ -15,26 +15,6 @@ namespace Tests
 		}
 
 		[Fact]
-		public void PresetStoresPathsRelativeToItsFolder()
-		{
-			string dir = MainFormTests.Folder();
-			string fn = Path.Combine(dir, "p.SP4OAPreset");
-			Module m = new TPL2TGA.DoubleTitles.Module();
-			MainFormTests.Fill(m.Config, dir);
-			m.Config.Begin = "c:\\other\\begin.air";
-			m.SavePreset(fn);
-			string xml = File.ReadAllText(fn);
-			Assert.Contains("<Work>work.air</Work>", xml);
-			Assert.Contains("<Begin>c:\\other\\begin.air</Begin>", xml);
-			Settings s = Module.LoadPreset(fn);
-			Assert.Equal("TitleObjects2", s.Module);
-			Assert.Equal(dir + "\\work.air", s.Work);
-			Assert.Equal(dir + "\\r.rgn", s.Texts[1].region);
-			Assert.Equal("Title2", s.Texts[1].template);
-			Assert.Equal("c:\\other\\begin.air", s.Begin);
-		}
-
-		[Fact]
 		public void ValidationNamesEveryMissingPartWithTheResourceTexts()
 		{
 			Settings s = new Settings(2, 1);

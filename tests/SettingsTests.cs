@@ -28,7 +28,9 @@ namespace Tests
 			m.Config.Texts[0].region = "\\\\server\\share\\a.rgn";
 			m.Config.Texts[0].style = job + "title.efc";
 			m.Config.Texts[0].template = "Caption1";
-			m.Config.Movies[0].basePath = job + "movies";
+			m.Config.Movies[0].basePath = "/opt/Movies";
+			// Paths from the file dialogs here are rooted at "/" and joined with "/".
+			m.Config.End = job.TrimEnd('\\') + "/sub/end.air";
 			m.SavePreset(job + "p.SP4OAPreset");
 
 			Assert.Equal(job + "work.air", m.Config.Work);
@@ -37,18 +39,19 @@ namespace Tests
 			Assert.Equal("work.air", saved.SelectSingleNode("/Settings/Work").InnerText);
 			Assert.Equal("sub\\begin.air", saved.SelectSingleNode("/Settings/Begin").InnerText);
 			Assert.Equal("c:\\tools\\frwtitle.exe", saved.SelectSingleNode("/Settings/FrwTitle").InnerText);
-			Assert.Equal("movies", saved.SelectSingleNode("/Settings/Movies/MovieInfo/basePath").InnerText);
+			Assert.Equal("/opt/movies", saved.SelectSingleNode("/Settings/Movies/MovieInfo/basePath").InnerText);
+			Assert.Equal("sub/end.air", saved.SelectSingleNode("/Settings/End").InnerText);
 
 			Settings loaded = Module.LoadPreset(job + "p.SP4OAPreset");
 			Assert.Equal("MovieTitle", loaded.Module);
 			Assert.Equal(job + "work.air", loaded.Work);
 			Assert.Equal(job + "sub\\begin.air", loaded.Begin);
-			Assert.Equal("", loaded.End);
+			Assert.Equal(job + "sub/end.air", loaded.End);
 			Assert.Equal("c:\\tools\\frwtitle.exe", loaded.FrwTitle);
 			Assert.Equal("\\\\server\\share\\a.rgn", loaded.Texts[0].region);
 			Assert.Equal(job + "title.efc", loaded.Texts[0].style);
 			Assert.Equal("Caption1", loaded.Texts[0].template);
-			Assert.Equal(job + "movies", loaded.Movies[0].basePath);
+			Assert.Equal("/opt/movies", loaded.Movies[0].basePath);
 		}
 	}
 }

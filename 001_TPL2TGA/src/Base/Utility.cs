@@ -161,7 +161,7 @@ namespace TPL2TGA.Base
 			target = target.Substring(n, target.Length - n);
 			// The shared prefix must end at a path separator. For dir "c:\dat" and target
 			// "c:\data\x" the rest is "a\x", so the whole lower-cased target is returned.
-			if(!target.StartsWith("\\"))
+			if(!target.StartsWith("\\") && !target.StartsWith("/"))
 				return bTarget;
 			target = target.Substring(1, target.Length-1);
 			return target;
@@ -171,9 +171,9 @@ namespace TPL2TGA.Base
 			// An empty target stays empty instead of becoming the bare directory.
 			if(target == "")
 				return target;
-			// Matches a drive prefix like "C:" or a UNC start "\\"; such targets are already
-			// absolute.
-			Regex r = new Regex("^(\\w:)|(\\\\\\\\)");
+			// Matches a drive prefix like "C:", a UNC start "\\" or a root "/"; such targets are
+			// already absolute.
+			Regex r = new Regex("^(\\w:)|(\\\\\\\\)|^/");
 			if(r.Match(target).Success)
 				return target;
 			if(dir.EndsWith("\\"))
