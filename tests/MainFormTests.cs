@@ -166,6 +166,22 @@ namespace Tests
 		}
 
 		[Fact]
+		public void AboutFromTheSystemMenuOpensTheAboutBox()
+		{
+			OnUiThread(() =>
+			{
+				formMain f = Open();
+				List<string> seen = new List<string>();
+				Answer(null, seen);
+				// WM_SYSCOMMAND with the About item's id, as the system menu sends it.
+				object[] args = { Message.Create(f.Handle, 0x0112, (IntPtr)51, IntPtr.Zero) };
+				typeof(formMain).GetMethod("WndProc", Any).Invoke(f, args);
+				Assert.Equal("TPL2TGA.formAbout: TPL2TGA", seen.Single());
+				f.Close();
+			});
+		}
+
+		[Fact]
 		public void ClosingSavesTheEnvironmentAndTheModuleSettingsForTheNextStart()
 		{
 			OnUiThread(() =>
