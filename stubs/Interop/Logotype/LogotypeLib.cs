@@ -35,9 +35,9 @@ namespace LogotypeLib
 	{
 		/// <summary>Identifier the component's GetPropertyValue/SetPropertyValue take.</summary>
 		public int id;
-		[MarshalAs(UnmanagedType.BStr)] public string name;
-		[MarshalAs(UnmanagedType.BStr)] public string category;
-		[MarshalAs(UnmanagedType.BStr)] public string description;
+		[MarshalAs(UnmanagedType.LPWStr)] public string name;
+		[MarshalAs(UnmanagedType.LPWStr)] public string category;
+		[MarshalAs(UnmanagedType.LPWStr)] public string description;
 		/// <summary>Nonzero: the property cannot be changed (and is not saved).</summary>
 		public int readOnly;
 		/// <summary>Nonzero: the property holds a file name.</summary>
@@ -45,7 +45,7 @@ namespace LogotypeLib
 	}
 
 	/// <summary>Calls a region component makes back to its host.</summary>
-	[Guid("5E0B7C21-8A44-4C1F-B3D2-91E6F0A4C302"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+	[ComImport, Guid("5E0B7C21-8A44-4C1F-B3D2-91E6F0A4C302"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	public interface ISLTMTitleCallback
 	{
 		void OnPropertyValueChanged(int index);
@@ -53,7 +53,7 @@ namespace LogotypeLib
 	}
 
 	/// <summary>The design interface of a region component.</summary>
-	[Guid("5E0B7C22-8A44-4C1F-B3D2-91E6F0A4C302"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+	[ComImport, Guid("5E0B7C22-8A44-4C1F-B3D2-91E6F0A4C302"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	public interface ISLTMTitleDesign
 	{
 		void Init(tagSIZE gridSize, ISLTMTitleCallback callback, int designMode);
@@ -75,7 +75,7 @@ namespace LogotypeLib
 	}
 
 	/// <summary>The runtime interface of a region component.</summary>
-	[Guid("5E0B7C23-8A44-4C1F-B3D2-91E6F0A4C302"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+	[ComImport, Guid("5E0B7C23-8A44-4C1F-B3D2-91E6F0A4C302"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	public interface IVelvaRo2
 	{
 		void Init([MarshalAs(UnmanagedType.IUnknown)] object target, [MarshalAs(UnmanagedType.IUnknown)] object resHolder, int zOrder, int frameRate);
@@ -94,7 +94,7 @@ namespace LogotypeLib
 	}
 
 	/// <summary>Transparency of a region component.</summary>
-	[Guid("5E0B7C24-8A44-4C1F-B3D2-91E6F0A4C302"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+	[ComImport, Guid("5E0B7C24-8A44-4C1F-B3D2-91E6F0A4C302"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	public interface ISLTMTitleCommonAlpha
 	{
 		int Alpha { get; set; }
@@ -102,14 +102,14 @@ namespace LogotypeLib
 	}
 
 	/// <summary>Hosts a component that lacks the design interface, forwarding to it by clsid.</summary>
-	[Guid("5E0B7C25-8A44-4C1F-B3D2-91E6F0A4C302"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+	[ComImport, Guid("5E0B7C25-8A44-4C1F-B3D2-91E6F0A4C302"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	public interface ISLTMTitleWrapper
 	{
 		void Init(tagSIZE gridSize, ISLTMTitleCallback callback, int designMode, ref Guid clsid);
 	}
 
 	/// <summary>Optional: a component that writes to the host's log.</summary>
-	[Guid("5E0B7C26-8A44-4C1F-B3D2-91E6F0A4C302"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+	[ComImport, Guid("5E0B7C26-8A44-4C1F-B3D2-91E6F0A4C302"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	public interface ISLTMTitleLog
 	{
 		void SetLogingObject(ISLLogging log);
