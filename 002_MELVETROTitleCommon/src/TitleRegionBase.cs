@@ -241,6 +241,7 @@ namespace MELVETROTitleCommon
 				while (ZOrderCollection.Contains(ParentBase.ZOrderBaseReal + zOrder))
 					zOrder++;
 				IRunTime.Init(target, resHolder, ParentBase.ZOrderBaseReal + zOrder, (int)ParentBase.FrameRate);
+				ZOrderCollection.Add(ParentBase.ZOrderBaseReal + zOrder, this);
 				++zOrder;
 			}
 			else
@@ -313,6 +314,7 @@ namespace MELVETROTitleCommon
 				if (Guid.Empty == _titleClsid)
 				{
 					CreateIDesign(clsid, ParentBase.ScreenSize);
+					Name = regionName;
 				}
 				else if (clsid != _titleClsid)
 				{
