@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Xml;
 using MELVETROTitleCommon;
 using SLTOOLKITLib;
 using HostStandIns;
@@ -12,8 +11,9 @@ namespace Host
 	/// Does what a playout host does with a title: creates the project and a title object, reads
 	/// the title file, hands the object a titling target and a resource holder, loads a task, asks
 	/// its task info, starts, reads the status, stops and aborts.
-	/// Usage: Host.exe [title file [task file]] (defaults: Example.title and Example.txt beside the
-	/// program).
+	/// Usage: Host.exe [title file [task file]] (defaults: Example.title and Example.Example.task
+	/// beside the program). Under Mono, LD_LIBRARY_PATH must hold stubs/Com's output folder, where the
+	/// stand-ins of COM and of the region component lie.
 	/// </summary>
 	class Program
 	{
@@ -22,7 +22,7 @@ namespace Host
 		{
 			string folder = AppDomain.CurrentDomain.BaseDirectory;
 			string titleFile = args.Length > 0 ? args[0] : Path.Combine(folder, "Example.title");
-			string taskFile = args.Length > 1 ? args[1] : Path.Combine(folder, "Example.txt");
+			string taskFile = args.Length > 1 ? args[1] : Path.Combine(folder, "Example.Example.task");
 
 			TitleProjectMgr project = new TitleProjectMgr(EStandard.PAL720x576);
 			project.TitleLog.SetLogObject(new HostLog(), "Host");
@@ -31,16 +31,6 @@ namespace Host
 			Console.WriteLine("Project: " + project.ScreenSize.Width + "x" + project.ScreenSize.Height
 				+ ", " + project.FrameRate + " frames per second; title object " + title.Name);
 
-			// Reading a title file creates each region's COM component. On Mono that activation
-			// aborts the whole runtime (no exception to catch), so the program stops before it.
-			int regions = CountRegions(titleFile);
-			if (regions > 0 && Type.GetType("Mono.Runtime") != null)
-			{
-				Console.WriteLine(titleFile + " holds " + regions + " region(s). Reading it creates their COM"
-					+ " components, and COM activation aborts the runtime under Mono: stopping here.");
-				return 0;
-			}
-
 			using (FileStream stream = File.OpenRead(titleFile))
 			{
 				title.LoadFromStream(stream);
@@ -48,6 +38,8 @@ namespace Host
 			Console.WriteLine("Read " + titleFile + ": " + title.Items.Count + " region(s)");
 
 			title.SetTitlingEngine(new TitleTarget(title.DX, title.DY), new ResourceHolder());
+			foreach (TitleRegionBase region in title.Items)
+				Console.WriteLine("Region " + region.Name + ": z-order " + region.Design.zOrder);
 
 			title.LoadTask(taskFile);
 			bool loop;
@@ -63,15 +55,6 @@ namespace Host
 
 			title.Dispose();
 			return 0;
-		}
-
-		/// <summary>The number of region elements in the title file.</summary>
-		static int CountRegions(string titleFile)
-		{
-			XmlDocument document = new XmlDocument();
-			document.XmlResolver = null;
-			document.Load(titleFile);
-			return document.SelectNodes("//" + TitleObjectBase.strRootNode + "/" + TitleRegionBase.strRootNode).Count;
 		}
 	}
 }
