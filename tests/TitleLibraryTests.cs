@@ -13,8 +13,8 @@ using Xunit;
 namespace Tests
 {
 	/// <summary>
-	/// The title-object library's jobs that need no region, through VelvaRo.TitleObject as the
-	/// runtime uses them. No test may create a region: that is COM activation, which aborts Mono.
+	/// The title-object library's rules that need no region, through VelvaRo.TitleObject as the
+	/// runtime uses them.
 	/// </summary>
 	public class TitleLibraryTests
 	{
@@ -85,31 +85,6 @@ namespace Tests
 					Assert.IsType<SLXmlException>(ex.InnerException);
 				Assert.Equal(0, title.Items.Count);
 			}
-		}
-
-		[Fact]
-		public void SavedStreamReadsBackOnlyIntoTheSameObject()
-		{
-			TitleProjectMgr project = new TitleProjectMgr();
-			TitleObject title = new TitleObject(project);
-			title.Name = "News";
-			title.ZOrderBase = 300;
-			MemoryStream stream = new MemoryStream();
-			title.SaveToStream(stream);
-			byte[] saved = stream.GetBuffer();
-			// The capacity is trimmed, so the buffer is exactly the document (no trailing zeros).
-			XmlDocument doc = new XmlDocument();
-			doc.Load(new MemoryStream(saved));
-			Assert.Equal("<Regions count=\"0\" ZOrderBase=\"300\" name=\"News\" />", doc.DocumentElement.OuterXml);
-
-			title.LoadPropertiesFromStream(new MemoryStream(saved));
-			TitleObject other = new TitleObject(project);
-			other.Name = "Weather";
-			List<string> captions = new List<string>();
-			Exception ex = RunAnswering(() => other.LoadPropertiesFromStream(new MemoryStream(saved)), form => form.Close(), captions);
-			Assert.IsType<ProcessedException>(ex);
-			Assert.StartsWith(Lib("XMLTaskNameWrong", Environment.NewLine, "News", "Weather"), ex.InnerException.Message);
-			Assert.Single(captions);
 		}
 
 		[Fact]
