@@ -102,21 +102,31 @@ namespace Tests
 			AssertNoTemporaryFiles(job);
 		}
 
-		[Fact]
-		public void MovieTitleJobWritesMovieLinesWithTheirLength()
+		/// <summary>
+		/// A MovieTitle module for job, with no begin or end template, one text and the given movie
+		/// (its files in job's folder), that has loaded input as its input file.
+		/// </summary>
+		private static TPL2TGA.MovieTitle.Module LoadMovieJob(string job, string input, Settings.MovieInfo movie)
 		{
-			string job = NewJob("titleObjLoad Caption 0 Caption1\nmovie (00:00:00.00) [0.50] Movie1\n");
-			MovieEntryTests.WriteAvi(job.TrimEnd('\\') + "/clip.avi", 1, 25, 130);
-			File.WriteAllText(job + "in.MovieTitleXml", "<MovieTitle><adv><text1>Opening</text1><movie1>clip.avi</movie1></adv></MovieTitle>");
+			File.WriteAllText(job + "in.MovieTitleXml", input);
 			TPL2TGA.MovieTitle.Module m = new TPL2TGA.MovieTitle.Module();
 			m.Config = new Settings(1, 1);
 			Configure(m.Config, job, "Caption1");
 			m.Config.Begin = "";
 			m.Config.End = "";
-			m.Config.Movies[0] = new Settings.MovieInfo("(00:00:00.00)", "[0.50]", "Movie1");
+			m.Config.Movies[0] = movie;
 			m.Config.Movies[0].basePath = job.TrimEnd('\\');
-			string log = null;
-			AsProgram(() => Assert.True(m.LoadData(job + "in.MovieTitleXml", out log), log));
+			AsProgram(() => { string log; Assert.True(m.LoadData(job + "in.MovieTitleXml", out log), log); });
+			return m;
+		}
+
+		[Fact]
+		public void MovieTitleJobWritesMovieLinesWithTheirLength()
+		{
+			string job = NewJob("titleObjLoad Caption 0 Caption1\nmovie (00:00:00.00) [0.50] Movie1\n");
+			MovieEntryTests.WriteAvi(job.TrimEnd('\\') + "/clip.avi", 1, 25, 130);
+			TPL2TGA.MovieTitle.Module m = LoadMovieJob(job, "<MovieTitle><adv><text1>Opening</text1><movie1>clip.avi</movie1></adv></MovieTitle>",
+				new Settings.MovieInfo("(00:00:00.00)", "[0.50]", "Movie1"));
 			m.Process();
 
 			Assert.Equal("titleObjLoad Caption 0 t1_" + Today + "_000.tga\nmovie (00:00:05.20) [0.50] clip.avi\n", Air(job + "in.air"));
@@ -130,15 +140,8 @@ namespace Tests
 			string job = NewJob("movie (00:00:00.00) [0.50] Movie1\n");
 			// 7451 frames at 2 per second: 3725.5 seconds.
 			MovieEntryTests.WriteAvi(job.TrimEnd('\\') + "/long.avi", 1, 2, 7451);
-			File.WriteAllText(job + "in.MovieTitleXml", "<MovieTitle><adv><text1>x</text1><movie1>long.avi</movie1></adv></MovieTitle>");
-			TPL2TGA.MovieTitle.Module m = new TPL2TGA.MovieTitle.Module();
-			m.Config = new Settings(1, 1);
-			Configure(m.Config, job, "Caption1");
-			m.Config.Begin = "";
-			m.Config.End = "";
-			m.Config.Movies[0] = new Settings.MovieInfo("00:00:00.00", "", "Movie1");
-			m.Config.Movies[0].basePath = job.TrimEnd('\\');
-			AsProgram(() => { string log; Assert.True(m.LoadData(job + "in.MovieTitleXml", out log), log); });
+			TPL2TGA.MovieTitle.Module m = LoadMovieJob(job, "<MovieTitle><adv><text1>x</text1><movie1>long.avi</movie1></adv></MovieTitle>",
+				new Settings.MovieInfo("00:00:00.00", "", "Movie1"));
 			m.Process();
 
 			Assert.Equal("movie 01:02:05.50 long.avi\n", Air(job + "in.air"));

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
@@ -45,7 +46,7 @@ namespace Tests
 		/// <summary>A title of regions crawls, handed a PAL target.</summary>
 		private static TitleObject Engaged(int crawls)
 		{
-			TitleObject title = Read(new TitleProjectMgr(EStandard.PAL720x576), new List<string>(System.Linq.Enumerable.Repeat(Crawl, crawls)).ToArray());
+			TitleObject title = Read(new TitleProjectMgr(EStandard.PAL720x576), Enumerable.Repeat(Crawl, crawls).ToArray());
 			title.SetTitlingEngine(new TitleTarget(720, 576), new ResourceHolder());
 			return title;
 		}
@@ -58,11 +59,19 @@ namespace Tests
 			return fn;
 		}
 
-		private static string NewDir()
+		/// <summary>Runs body with a new folder, which is deleted afterwards.</summary>
+		private static void InNewDir(Action<string> body)
 		{
 			string dir = Path.Combine(Path.GetTempPath(), "title-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(dir);
-			return dir;
+			try
+			{
+				body(dir);
+			}
+			finally
+			{
+				Directory.Delete(dir, true);
+			}
 		}
 
 		private static int Speed(TitleRegionBase region)
@@ -171,8 +180,7 @@ namespace Tests
 		[Fact]
 		public void TaskFilesOfSeveralRegionsNameEachRegionsTask()
 		{
-			string dir = NewDir();
-			try
+			InNewDir(dir =>
 			{
 				using (TitleObject title = Engaged(2))
 				{
@@ -217,18 +225,13 @@ namespace Tests
 					Assert.Single(captions);
 					Assert.Equal("", title.TaskFileName);
 				}
-			}
-			finally
-			{
-				Directory.Delete(dir, true);
-			}
+			});
 		}
 
 		[Fact]
 		public void TaskInfoOfOneRegionIsInSeconds()
 		{
-			string dir = NewDir();
-			try
+			InNewDir(dir =>
 			{
 				using (TitleObject title = Engaged(1))
 				{
@@ -244,18 +247,13 @@ namespace Tests
 					COMException ex = Assert.Throws<COMException>(() => title.GetTaskInfo(Path.Combine(dir, "none.txt"), out loop));
 					Assert.Equal(E_FAIL, ex.ErrorCode);
 				}
-			}
-			finally
-			{
-				Directory.Delete(dir, true);
-			}
+			});
 		}
 
 		[Fact]
 		public void StartStopAndAbortFollowThePlayState()
 		{
-			string dir = NewDir();
-			try
+			InNewDir(dir =>
 			{
 				using (TitleObject title = Read(new TitleProjectMgr(EStandard.PAL720x576), Crawl, Crawl))
 				{
@@ -281,11 +279,7 @@ namespace Tests
 					title.Abort(1);
 					Assert.Equal(MELVETRORunTimeStatus.eStopped, title.Status);
 				}
-			}
-			finally
-			{
-				Directory.Delete(dir, true);
-			}
+			});
 		}
 
 		[Fact]
@@ -306,8 +300,7 @@ namespace Tests
 		[Fact]
 		public void PlayInfoCountsFromStart()
 		{
-			string dir = NewDir();
-			try
+			InNewDir(dir =>
 			{
 				using (TitleObject title = Engaged(1))
 				{
@@ -328,11 +321,7 @@ namespace Tests
 					Assert.Equal(currTime, allDuration);
 					Assert.True(loopped);
 				}
-			}
-			finally
-			{
-				Directory.Delete(dir, true);
-			}
+			});
 		}
 
 		[Fact]
