@@ -226,7 +226,7 @@ namespace ComStandIns
 			int characters = Math.Max(lines.Length - 1, 0);
 			foreach (string line in lines)
 				characters += line.Length;
-			return (CharWidth * characters + _rect.right - _rect.left + _speed - 1) / _speed;
+			return (CharWidth * characters + Size.cx + _speed - 1) / _speed;
 		}
 		#endregion
 
