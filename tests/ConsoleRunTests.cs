@@ -102,6 +102,14 @@ namespace Tests
 		{
 			Assert.Empty(Run(DialogResult.OK, "list.unknown", "/s"));
 			Assert.Single(Run(DialogResult.OK, "list.unknown"));
+			// A preset with invalid settings: none are set.
+			string job = ProcessTests.NewJob("");
+			TPL2TGA.DoubleTitles.Module m = new TPL2TGA.DoubleTitles.Module();
+			m.Config = new Settings(2, 0);
+			m.Config.Module = "TitleObjects2";
+			m.SavePreset(job + "empty.SP4OAPreset");
+			Assert.Empty(Run(DialogResult.OK, job + "in.DoubleTitlesXml", job + "empty.SP4OAPreset", "/s"));
+			Assert.Single(Run(DialogResult.OK, job + "in.DoubleTitlesXml", job + "empty.SP4OAPreset"));
 		}
 	}
 }

@@ -21,6 +21,9 @@ namespace Tests
 			{
 				Utility.ShowFile(fn);
 				Utility.ShowFile(fn);
+				// Reloading a window with its own file keeps it tracked.
+				Utility.ReloadFileShow(fn, fn);
+				Utility.ShowFile(fn);
 				opened = Application.OpenForms.Count;
 				Utility.EndFileShowAll();
 				left = Application.OpenForms.Count;

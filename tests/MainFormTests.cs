@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -161,6 +162,10 @@ namespace Tests
 				Assert.Equal(new[] { "Double titles", "Movie title" }, modules.Items.Cast<string>());
 				Assert.Equal("Double titles", modules.Text);
 				Assert.False(Get<Button>(f, "buttonStart").Enabled);
+				// The list's box is drawn with index -1 while no module is selected.
+				using (Graphics g = modules.CreateGraphics())
+					typeof(formMain).GetMethod("comboBoxModule_DrawItem", Any).Invoke(f, new object[] { modules,
+						new DrawItemEventArgs(g, modules.Font, modules.ClientRectangle, -1, DrawItemState.None) });
 				f.Close();
 			});
 		}
@@ -261,6 +266,12 @@ namespace Tests
 				List<string> seen = new List<string>();
 				Answer(() => file, seen);
 				Click(f, "buttonBrowseFile");
+				Assert.True(start.Enabled);
+				// Selecting a module without settings disables Start, selecting the first one again enables it.
+				ComboBox modules = Get<ComboBox>(f, "comboBoxModule");
+				modules.SelectedIndex = 1;
+				Assert.False(start.Enabled);
+				modules.SelectedIndex = 0;
 				Assert.True(start.Enabled);
 				// A preset with invalid settings is loaded after a warning and disables Start.
 				file = Path.Combine(dir, "empty.SP4OAPreset");

@@ -20,7 +20,7 @@ namespace Tests
 		{
 			string job = ProcessTests.NewJob("");
 			TPL2TGA.MovieTitle.Module m = new TPL2TGA.MovieTitle.Module();
-			m.Config = new Settings(1, 1);
+			m.Config = new Settings(2, 1);
 			m.Config.Module = "MovieTitle";
 			m.Config.Work = job + "work.air";
 			m.Config.Begin = job + "sub\\Begin.air";
@@ -28,6 +28,9 @@ namespace Tests
 			m.Config.Texts[0].region = "\\\\server\\share\\a.rgn";
 			m.Config.Texts[0].style = job + "title.efc";
 			m.Config.Texts[0].template = "Caption1";
+			// A folder whose name the preset's folder name only extends is another folder.
+			string sibling = job.Substring(0, job.Length - 2) + "\\a.rgn";
+			m.Config.Texts[1].region = sibling;
 			m.Config.Movies[0].basePath = "/opt/Movies";
 			// Paths from the file dialogs here are rooted at "/" and joined with "/".
 			m.Config.End = job.TrimEnd('\\') + "/sub/end.air";
@@ -41,6 +44,7 @@ namespace Tests
 			Assert.Equal("c:\\tools\\frwtitle.exe", saved.SelectSingleNode("/Settings/FrwTitle").InnerText);
 			Assert.Equal("/opt/movies", saved.SelectSingleNode("/Settings/Movies/MovieInfo/basePath").InnerText);
 			Assert.Equal("sub/end.air", saved.SelectSingleNode("/Settings/End").InnerText);
+			Assert.Equal(sibling.ToLower(), saved.SelectSingleNode("/Settings/Texts/TextInfo[2]/region").InnerText);
 
 			Settings loaded = Module.LoadPreset(job + "p.SP4OAPreset");
 			Assert.Equal("MovieTitle", loaded.Module);

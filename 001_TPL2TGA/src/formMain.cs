@@ -160,13 +160,13 @@ namespace TPL2TGA
 				m = mm.getModule(s.Module);
 				if (m==null)
 				{
-					resultLog.Add("Could not find module "+env.moduleName);
+					resultLog.Add("Could not find module "+s.Module);
 				}
 				else
 				{
 					if (!s.isValid(out log))
 					{
-						Utility.ShowError(Utility.JoinLog(log),Utility.baseRes.GetString("captionProcess"));
+						resultLog.Add(Utility.JoinLog(log));
 					}
 					else
 					{
@@ -685,6 +685,7 @@ namespace TPL2TGA
 
 			Module current = ctrlModules.getModule(comboBoxModule.SelectedIndex);
 			envBase.moduleName = current.GetName();
+			UpdateStart();
 		}
 
 		private void buttonSettings_Click(object sender, System.EventArgs e)
@@ -965,15 +966,20 @@ namespace TPL2TGA
 			ImageList il=this.imageListModules;
 
 			Int32 itemIndex = e.Index;
+			// Index -1 draws the box with no item selected: nothing more to draw.
+			if (itemIndex < 0)
+				return;
 
 			// Items beyond the image list are drawn as text only, still indented by the icon width
 			// plus 5 pixels.
 			if (itemIndex<il.Images.Count)
 				il.Draw(e.Graphics,e.Bounds.Left,e.Bounds.Top,itemIndex);
 			
+			SolidBrush brush = new SolidBrush(e.ForeColor);
 			e.Graphics.DrawString(comboBoxModule.Items[itemIndex].ToString(),e.Font,
-				new SolidBrush(e.ForeColor),
+				brush,
 				e.Bounds.Left+5+il.ImageSize.Width,e.Bounds.Top);
+			brush.Dispose();
 		}
 
 		private void buttonClearPreset_Click(object sender, System.EventArgs e)
@@ -981,6 +987,9 @@ namespace TPL2TGA
 			textBoxPreset.Text="";
 			// Drops the preset's module and returns to the one selected in the combo box.
 			currentModule = ctrlModules.getModule(comboBoxModule.SelectedIndex);			
+			string errorMessage;
+			settingsValid = currentModule.AreSettingsValid(out errorMessage);
+			UpdateStart();
 		}
 	}
 }

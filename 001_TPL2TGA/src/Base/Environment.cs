@@ -25,6 +25,9 @@ namespace TPL2TGA.Base
 				RegistryKey root = main.OpenSubKey("BelnoTia");
 				RegistryKey appKey = root.OpenSubKey(Module.BaseName);
 				Module.LoadFromRegistry(appKey, this);
+				appKey.Close();
+				root.Close();
+				main.Close();
 			}
 			catch (System.Exception)
 			{
@@ -40,6 +43,9 @@ namespace TPL2TGA.Base
 			RegistryKey root = main.CreateSubKey("BelnoTia");
 			RegistryKey appKey = root.CreateSubKey(Module.BaseName);
 			Module.SaveInRegistry(appKey, this);
+			appKey.Close();
+			root.Close();
+			main.Close();
 		}
 	}
 }

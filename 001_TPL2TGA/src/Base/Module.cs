@@ -78,7 +78,8 @@ namespace TPL2TGA.Base
 						for (i = 0; i < arr.Length; i++)
 						{
 							subKey = baseKey.OpenSubKey(fi.Name + i.ToString());
-							LoadFromRegistry(subKey, arr.GetValue(i));
+							if (subKey != null)
+								LoadFromRegistry(subKey, arr.GetValue(i));
 						}
 					}
 					continue;
@@ -86,7 +87,8 @@ namespace TPL2TGA.Base
 				if (fi.GetValue(obj) != null)
 				{
 					subKey = baseKey.OpenSubKey(fi.Name);
-					LoadFromRegistry(subKey, fi.GetValue(obj));
+					if (subKey != null)
+						LoadFromRegistry(subKey, fi.GetValue(obj));
 				}
 			}
 		}
@@ -198,6 +200,10 @@ namespace TPL2TGA.Base
 			RegistryKey appKey = root.CreateSubKey(BaseName);
 			RegistryKey settingsKey = appKey.CreateSubKey(RegistryName);
 			SaveInRegistry(settingsKey, Config);
+			settingsKey.Close();
+			appKey.Close();
+			root.Close();
+			main.Close();
 		}
 
 		public virtual void LoadSettings()
@@ -209,6 +215,10 @@ namespace TPL2TGA.Base
 				RegistryKey appKey = root.OpenSubKey(BaseName);
 				RegistryKey settingsKey = appKey.OpenSubKey(RegistryName);
 				LoadFromRegistry(settingsKey, Config);
+				settingsKey.Close();
+				appKey.Close();
+				root.Close();
+				main.Close();
 			}
 			catch (System.Exception)
 			{
@@ -316,9 +326,9 @@ namespace TPL2TGA.Base
 		{
 			FileInfo targetDirectory = new FileInfo(fn);
 			XmlSerializer serializer = new XmlSerializer(typeof(Settings));
-			FileStream fs = new FileStream(fn, FileMode.Open);
-			Settings result = (Settings)serializer.Deserialize(fs);
-			fs.Close();
+			Settings result;
+			using (FileStream fs = new FileStream(fn, FileMode.Open))
+				result = (Settings)serializer.Deserialize(fs);
 			result.AbsolutePaths(targetDirectory.DirectoryName);
 			return (result);
 		}

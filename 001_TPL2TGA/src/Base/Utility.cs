@@ -159,9 +159,10 @@ namespace TPL2TGA.Base
 
 			dir = dir.Substring(n, dir.Length - n);
 			target = target.Substring(n, target.Length - n);
-			// The shared prefix must end at a path separator. For dir "c:\dat" and target
-			// "c:\data\x" the rest is "a\x", so the whole lower-cased target is returned.
-			if(!target.StartsWith("\\") && !target.StartsWith("/"))
+			// The shared prefix must be all of dir and end at a path separator. For dir "c:\dat"
+			// and target "c:\data\x" the rest is "a\x", and for dir "c:\data2" and target
+			// "c:\data\x" dir keeps "2", so the whole lower-cased target is returned.
+			if(dir != "" || (!target.StartsWith("\\") && !target.StartsWith("/")))
 				return bTarget;
 			target = target.Substring(1, target.Length-1);
 			return target;
@@ -266,11 +267,11 @@ namespace TPL2TGA.Base
 						string s = r.ReadToEnd();
 						r.Close();
 						// The entry moves to the new lower-cased key so later calls with nfn find
-						// this window.
+						// this window; the old key goes first, as both can be the same.
 						view.FileName = nfn.ToLower();
 						view.SetText(s);
-						fileViews[nfn.ToLower()] = view;
 						fileViews.Remove(o);
+						fileViews[nfn.ToLower()] = view;
 						view.BringToFront();
 					}
 				}

@@ -23,6 +23,7 @@ namespace TPL2TGA.DoubleTitles
             dlg.ShowDialog();
             // Settings are saved only when OK passed validation.
             if (dlg.Applied) SaveSettings();
+            dlg.Dispose();
             return dlg.Applied;
         }
     }

@@ -18,6 +18,7 @@ namespace TPL2TGA.MovieTitle
             // is not persisted.
             if (form.Applied)
                 this.SaveSettings();
+            form.Dispose();
             return form.Applied;
         }
     }

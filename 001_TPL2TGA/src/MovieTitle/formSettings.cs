@@ -1728,6 +1728,7 @@ namespace TPL2TGA.MovieTitle
         textBoxFolder2.Text = dlg.SelectedPath;
         buttonClearBaseFolder2.Enabled = true;
       }
+      dlg.Dispose();
     }
 
     private void comboBoxTemplate2_SelectedIndexChanged(object sender, System.EventArgs e)
