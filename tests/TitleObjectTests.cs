@@ -174,6 +174,14 @@ namespace Tests
 					Assert.StartsWith(LocalizationManager.Inst.Format(typeof(TitleObjectBase), "XMLTaskNameWrong", Environment.NewLine, "News", "News_0"), ex.InnerException.Message);
 					Assert.Single(captions);
 				}
+
+				// A stream that cannot be written is shown as an error and passed on.
+				using (FileStream readOnly = File.OpenRead(Path.GetTempFileName()))
+				{
+					List<string> captions = new List<string>();
+					Assert.IsType<ProcessedException>(TitleLibraryTests.RunAnswering(() => title.SaveToStream(readOnly), form => form.Close(), captions));
+					Assert.Single(captions);
+				}
 			}
 		}
 
@@ -218,11 +226,17 @@ namespace Tests
 					Assert.Equal(E_FAIL, ex.ErrorCode);
 					Assert.Contains("none.News.task", ex.Message);
 
-					// A task file of another title is shown as an error and leaves no task loaded.
-					title.Name = "Weather";
+					// A task file naming a region the title has not, or of another title, is shown as
+					// an error and leaves no task loaded.
+					string other = Path.Combine(dir, "other.News.task");
+					File.WriteAllText(other, File.ReadAllText(task).Replace("'Crawl_0'", "'Other'"));
 					List<string> captions = new List<string>();
-					Assert.Null(TitleLibraryTests.RunAnswering(() => title.LoadTask(task), form => form.Close(), captions));
+					Assert.Null(TitleLibraryTests.RunAnswering(() => title.LoadTask(other), form => form.Close(), captions));
 					Assert.Single(captions);
+					Assert.Equal("", title.TaskFileName);
+					title.Name = "Weather";
+					Assert.Null(TitleLibraryTests.RunAnswering(() => title.LoadTask(task), form => form.Close(), captions));
+					Assert.Equal(2, captions.Count);
 					Assert.Equal("", title.TaskFileName);
 				}
 			});

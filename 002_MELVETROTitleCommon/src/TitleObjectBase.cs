@@ -492,7 +492,7 @@ namespace MELVETROTitleCommon
                 
                     // An error in one region is recorded as that region's result and the scan goes
                     // on, so all region errors are collected. Errors are only collected when
-                    // getInfo is true.
+                    // getInfo is true; otherwise the first one is thrown, so the check fails.
                     try
                     {
                         string regionName = reader[strNameXMLAttr];
@@ -512,11 +512,15 @@ namespace MELVETROTitleCommon
                     }
                     catch (System.Runtime.InteropServices.ExternalException  ex)
                     {
+                        if (getInfo == false)
+                            throw;
                         regionHr    = (uint)ex.ErrorCode;
                         regionError = ex.Message; 
                     }
                     catch (System.Exception ex)
                     {
+                        if (getInfo == false)
+                            throw;
                         regionHr    = E_FAIL;
                         regionError = ex.Message; 
                     }
@@ -1025,9 +1029,9 @@ namespace MELVETROTitleCommon
             }
             catch (Exception ex)
             {
-                // Other errors are shown and not rethrown, so the caller cannot tell that the save
-                // failed.
+                // Other errors are shown, then passed on as already shown.
                 Error.Show(ex);
+                throw new ProcessedException(ex);
             }
             finally
             {
