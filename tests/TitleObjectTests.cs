@@ -186,6 +186,24 @@ namespace Tests
 		}
 
 		[Fact]
+		public void PropertyChangesReachEverySubscriber()
+		{
+			using (TitleObject title = Engaged(1))
+			{
+				TitleRegionRunTime region = (TitleRegionRunTime)title.Items[0];
+				CountdownEvent values = new CountdownEvent(2), infos = new CountdownEvent(2);
+				region.PropertyChangedEvent += e => values.Signal();
+				region.PropertyChangedEvent += e => values.Signal();
+				region.PropertyInfoChangedEvent += e => infos.Signal();
+				region.PropertyInfoChangedEvent += e => infos.Signal();
+				region.Design.SetPropertyValue(SpeedIndex, 9);
+				region.OnPropertyInfoChanged(SpeedIndex);
+				Assert.True(values.Wait(5000));
+				Assert.True(infos.Wait(5000));
+			}
+		}
+
+		[Fact]
 		public void TaskFilesOfSeveralRegionsNameEachRegionsTask()
 		{
 			InNewDir(dir =>

@@ -181,6 +181,13 @@ namespace VelvaRo
                     }
                 }
 
+			}
+			catch
+			{
+			}
+			// The host's objects are released even when a region's Uninit failed.
+			try
+			{
                 if (_iTitleTarget != null)
 				{
 					System.Runtime.InteropServices.Marshal.ReleaseComObject(_iTitleTarget);

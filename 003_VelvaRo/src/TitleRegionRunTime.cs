@@ -239,9 +239,10 @@ namespace VelvaRo
 			if (_propertyChanged != null)
 			{
 				// BeginInvoke runs the handler on a thread-pool thread and returns without waiting
-				// for it. It needs a delegate with exactly one target; with two subscribers it
-				// throws ArgumentException.
-				_propertyChanged.BeginInvoke(new TitleRegionRunTime.PropertyChangedEventArgs(this, index), null, null);
+				// for it. It needs a delegate with exactly one target, so each subscriber is invoked
+				// on its own.
+				foreach (PropertyChangedHandle handler in _propertyChanged.GetInvocationList())
+					handler.BeginInvoke(new TitleRegionRunTime.PropertyChangedEventArgs(this, index), null, null);
 			}
 		}
 
@@ -262,7 +263,8 @@ namespace VelvaRo
 
 			if (_propertyInfoChanged != null)
 			{
-				_propertyInfoChanged.BeginInvoke(new TitleRegionRunTime.PropertyChangedEventArgs(this, index), null, null);
+				foreach (PropertyInfoChangedHandle handler in _propertyInfoChanged.GetInvocationList())
+					handler.BeginInvoke(new TitleRegionRunTime.PropertyChangedEventArgs(this, index), null, null);
 			}
 		}
 		#endregion
