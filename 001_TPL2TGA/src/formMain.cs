@@ -892,6 +892,7 @@ namespace TPL2TGA
 				{
 					formAbout dlg = new formAbout();
 					dlg.ShowDialog();
+					dlg.Dispose();
 				}
 				else if  (id>=SC_LANGUAGE_FIRST && id<SC_LANGUAGE_FIRST+cultures.Count && id!=currentLang)
 				{

@@ -87,10 +87,12 @@ namespace TPL2TGA.Base
 
 			}
 			DialogResult res = dlg.ShowDialog();
+			string chosen = dlg.FileName;
+			dlg.Dispose();
 			
 			if(res == DialogResult.OK)
 			{
-				return dlg.FileName;
+				return chosen;
 			}
 			else
 				return fn;
@@ -128,10 +130,12 @@ namespace TPL2TGA.Base
 
 			}
 			DialogResult res = dlg.ShowDialog();
+			string chosen = dlg.FileName;
+			dlg.Dispose();
 			
 			if(res == DialogResult.OK)
 			{
-				return dlg.FileName;
+				return chosen;
 			}
 			else
 				return fn;
