@@ -26,8 +26,8 @@ namespace MELVETROTitleCommon
         public const string strZOrderBaseXMLAttr = "ZOrderBase";
         public const string strVisibleXMLAttr = "visible";
 
-        private const uint E_FAIL = 0x80004005;
-        private const uint RegionWarningResult = 0x80042000;
+        protected internal const uint E_FAIL = 0x80004005;
+        protected internal const uint RegionWarningResult = 0x80042000;
 
         protected static int ObjectCount = 0;
         private TitleProjectBase _parent = null;        
@@ -260,7 +260,7 @@ namespace MELVETROTitleCommon
             {
                 if (this.Items.Count == 1)
                 {
-                    TitleRegionBase region = this.Items[0] as TitleRegionBase;
+                    TitleRegionBase region = this.Items[0];
                     if(region != null)
                     {
                       return region.IRunTime.TaskName; 
@@ -280,7 +280,7 @@ namespace MELVETROTitleCommon
                 // region.
                 if (this.Items.Count == 1)
                 {
-                    TitleRegionBase region = this.Items[0] as TitleRegionBase;
+                    TitleRegionBase region = this.Items[0];
 
                     try
                     {
@@ -469,24 +469,24 @@ namespace MELVETROTitleCommon
             }
 
             loop          = false;
-            // irun is a bit set of region source kinds seen: 1 for other sources, 2 for source 1,
-            // and 4 for source 2.
-            int localDuration = 0;                      
+            // loopStatus is a bit set of region loop states seen: 1 for not looped, 2 for mixed,
+            // and 4 for looped.
+            int notLoopedDuration = 0;                      
             int depthLocal     = reader.Depth;
             hr       = 0; 
             errorMsg = string.Empty;
 
-            int irun = 0; 
-            bool hasLocalDuration = false;
-            int inotloop = 0; 
+            int loopStatus = 0; 
+            bool isSomeNotLooped = false;
+            int loopedDuration = 0; 
             StringBuilder errors = new StringBuilder();
 
             while (reader.Read() && reader.Depth != depthLocal)
             {
                 if (reader.NodeType == XmlNodeType.Element && reader.Name == "region")
                 {
-                    int currentSource = 0;   
-                    int durationRegion = 0;
+                    int regionLoopState = 0;   
+                    int regionDuration = 0;
                     uint regionHr = 0;
                     string regionError;
                 
@@ -508,7 +508,7 @@ namespace MELVETROTitleCommon
                                 reader.LineNumber, reader.LinePosition);
                         }
 
-                        region.CheckTask(reader, getInfo, out currentSource, out regionHr, out regionError, out durationRegion); 
+                        region.CheckTask(reader, getInfo, out regionLoopState, out regionHr, out regionError, out regionDuration); 
                     }
                     catch (System.Runtime.InteropServices.ExternalException  ex)
                     {
@@ -527,27 +527,27 @@ namespace MELVETROTitleCommon
 
                     if (getInfo == true)
                     {
-                        switch (currentSource)
+                        switch (regionLoopState)
                         {
                             case 1:
-                                irun = irun | 2;
+                                loopStatus = loopStatus | 2;
                                 break;
                             case 2:
-                                irun = irun | 4;
+                                loopStatus = loopStatus | 4;
                                 break;
                             default:
-                                irun = irun | 1;
+                                loopStatus = loopStatus | 1;
                                 break;
                         }
 
-                        if (currentSource == 2)
+                        if (regionLoopState == 2)
                         {
-                            inotloop = System.Math.Max(inotloop, durationRegion);
+                            loopedDuration = System.Math.Max(loopedDuration, regionDuration);
                         }
                         else
                         {
-                            localDuration = System.Math.Max(localDuration, durationRegion);
-                            hasLocalDuration = true; 
+                            notLoopedDuration = System.Math.Max(notLoopedDuration, regionDuration);
+                            isSomeNotLooped = true; 
                         }
 
                         // Codes are reduced to two levels: 1 for a warning and E_FAIL for anything
@@ -579,19 +579,19 @@ namespace MELVETROTitleCommon
                 errorMsg = errors.ToString();
             }
 
-            // The task loops when any region uses source 1, or when every region uses source 2.
-            loop = ((irun & 2) != 0) || (irun == 4); 
+            // The task loops when any region is mixed, or when every region is looped.
+            loop = ((loopStatus & 2) != 0) || (loopStatus == 4); 
 
-            // Durations are in frames and are divided by FrameRate. Regions other than source 2
-            // take precedence; only when all regions are source 2 is their longest duration used.
+            // Durations are in frames and are divided by FrameRate. Regions that are not looped
+            // take precedence; only when all regions are looped is their longest duration used.
             // For example, 250 frames at 25 fps gives 10 seconds.
-            if (hasLocalDuration)
+            if (isSomeNotLooped)
             {
-                duration = localDuration / this.FrameRate;
+                duration = notLoopedDuration / this.FrameRate;
             }
             else 
             {
-                duration = inotloop / this.FrameRate; 
+                duration = loopedDuration / this.FrameRate; 
             }
         }
 
@@ -785,7 +785,7 @@ namespace MELVETROTitleCommon
         {                                
             if (this.Items.Count == 1)
             {
-                TitleRegionBase region = this.Items[0] as TitleRegionBase;
+                TitleRegionBase region = this.Items[0];
                 if(region != null)
                 {
                     return region.IRunTime.GetFileMask();
@@ -1055,12 +1055,12 @@ namespace MELVETROTitleCommon
         /// </summary>
         public string GetTaskExtension()
         {
-            string title = this.Name;
+            string extension = this.Name;
 
-            title += "."; 
-            title += ExtendedInterface.Localization.LocalizationManager.Inst.GetString(typeof(TitleObjectBase), "TaskNameExtension");
+            extension += "."; 
+            extension += ExtendedInterface.Localization.LocalizationManager.Inst.GetString(typeof(TitleObjectBase), "TaskNameExtension");
 
-            return title;
+            return extension;
         }
 
         public static string GetTaskExtensionBase()

@@ -450,8 +450,8 @@ namespace MELVETROTitleCommon
 							// destination file, when one is set.
 							if (null == root || String.Empty == root)
 							{
-								string filename =	Path.GetDirectoryName(TitlePropertySpecFileName.DestinationFileName) + Path.DirectorySeparatorChar;
-								val = filename + val;
+								string folder =	Path.GetDirectoryName(TitlePropertySpecFileName.DestinationFileName) + Path.DirectorySeparatorChar;
+								val = folder + val;
 							}
 						}
 					}
@@ -474,7 +474,7 @@ namespace MELVETROTitleCommon
 				catch (Exception exception)
 				{
 					// Non-COM failures are reported as the generic E_FAIL HRESULT.
-					hr = unchecked((uint)(int)0x80004005);
+					hr = TitleObjectBase.E_FAIL;
 					errorMsg = exception.Message;
 				}
 				break;
@@ -640,14 +640,14 @@ namespace MELVETROTitleCommon
 			{
 				int i	=	0;
 				//find the last underscore
-				int len	=	name.LastIndexOf('_');
-				if (len != -1)
+				int pos	=	name.LastIndexOf('_');
+				if (pos != -1)
 				{
 					try
 					{
-						i	=	int.Parse(name.Substring(len+1, name.Length-len-1));
+						i	=	int.Parse(name.Substring(pos+1, name.Length-pos-1));
 						++i;
-						name	=	name.Remove(len, name.Length-len);
+						name	=	name.Remove(pos, name.Length-pos);
 					}
 					catch
 					{	//oops we didnt find an existing copy counter, so use this names as a base
