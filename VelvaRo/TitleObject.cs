@@ -134,16 +134,16 @@ namespace VelvaRo
 
 				// проверяем размер кадра, с которым можно работать. Должен
 				// совпадать с размером в файле проекта
-				CTargetParams l_CTargetParams = _iTitleTarget.GetTargetParams();
+				CTargetParams targetParams = _iTitleTarget.GetTargetParams();
 
 				// The target frame size must match the project size exactly. Otherwise the call
 				// fails before any region is initialized.
-				if (l_CTargetParams.m_DX != this.DX ||
-					l_CTargetParams.m_DY != this.DY)
+				if (targetParams.m_DX != this.DX ||
+					targetParams.m_DY != this.DY)
 				{
 					string message = LocalizationManager.Inst.Format(typeof(TitleProjectBase),
 						"InvalidTargetParam", new object[]{Environment.NewLine, this.DX, this.DY,
-						l_CTargetParams.m_DX, l_CTargetParams.m_DY});
+						targetParams.m_DX, targetParams.m_DY});
 					throw new ExternalException(message);
 				}
 
@@ -345,9 +345,9 @@ namespace VelvaRo
 						isRunning = isRunning || (regionStatus == MELVETRORunTimeStatus.eRunning);
 
 					}
-					// A stopped or zero result is overridden to eRunning while any region is still
+					// A stopped or eNone result is overridden to eRunning while any region is still
 					// running.
-					if (status == MELVETRORunTimeStatus.eStopped || status == 0)
+					if (status == MELVETRORunTimeStatus.eStopped || status == MELVETRORunTimeStatus.eNone)
 					{
 						// Если хоть что-то крутится - будем чтоперекрыть статус "остановлено",
 						// он вылезает, когда останавливается "помеченный" регион.
@@ -456,7 +456,7 @@ namespace VelvaRo
 			{
 				// This code is reported as 1 rather than as its own value. Any nonzero code still
 				// throws below.
-				if (ee.ErrorCode == unchecked((int)0x80042000))
+				if (ee.ErrorCode == unchecked((int)RegionWarningResult))
 				{
 					nerr = 1;
 				}
@@ -469,7 +469,7 @@ namespace VelvaRo
 			catch (Exception e)
 			{
 				// Exceptions that carry no HRESULT are reported as E_FAIL.
-				nerr = unchecked((uint)0x80004005);
+				nerr = E_FAIL;
 				errMsg = e.Message;
 			}
 			if (nerr != 0)
@@ -518,14 +518,13 @@ namespace VelvaRo
 						}
 						catch(ExternalException ee)
 						{
-							if (ee.ErrorCode == unchecked((int)0x80042000))
+							if (ee.ErrorCode == unchecked((int)RegionWarningResult))
 							{
 								hr = 1;
 							}
 							else
 							{
-								// 0x80004005 = E_FAIL
-								hr = unchecked((uint)0x80004005);
+								hr = E_FAIL;
 							}
 							// After a region error, loop and duration are still computed from the
 							// defaults, so they come back as false and 0.
@@ -533,7 +532,7 @@ namespace VelvaRo
 						}
 						loop = (isLooped != 0);
 						// Frames to seconds: 250 frames at a FrameRate of 25 gives 10.0.
-						duration = totalDurationInShots / (double)FrameRate;
+						duration = totalDurationInShots / FrameRate;
 					}
 				}
 				else
@@ -544,8 +543,7 @@ namespace VelvaRo
 			}
 			catch (Exception e)
 			{
-				// 0x80004005 = E_FAIL
-				hr = unchecked((uint)0x80004005);
+				hr = E_FAIL;
 				errorMsg = e.Message;
 			}
 			return duration;
@@ -572,34 +570,34 @@ namespace VelvaRo
 			
 			foreach (TitleRegionRunTime titleRegionRunTime in this.Items)
 			{
-				int int_currTime = 0;
-				int int_restTime = 0;
-				int int_allDuration = 0;
+				int currTimeInShots = 0;
+				int restTimeInShots = 0;
+				int allDurationInShots = 0;
 				int loop = 0;
 				
-				titleRegionRunTime.GetPlayInfo(out int_currTime, out int_restTime, 
-						out int_allDuration, out loop);
+				titleRegionRunTime.GetPlayInfo(out currTimeInShots, out restTimeInShots, 
+						out allDurationInShots, out loop);
 
 				
 				// This is overwritten on each pass, so it ends as the last region's value.
-				currTime = int_currTime / (double)FrameRate;
+				currTime = currTimeInShots / FrameRate;
 
 				if (loop == loopStateTrue)
 				{
 					// Looped regions are tracked apart. Their maxima are used only if no region is
 					// unlooped.
 					maxRestTime = Math.Max(maxRestTime, 
-						int_restTime / (double)FrameRate);
+						restTimeInShots / FrameRate);
 					maxAllDuration = Math.Max(maxAllDuration, 
-						int_allDuration / (double)FrameRate);
+						allDurationInShots / FrameRate);
 				}
 				else
 				{
 					isSomeNotLooped = true;
 					restTime = Math.Max(restTime, 
-						int_restTime / (double)FrameRate);
+						restTimeInShots / FrameRate);
 					allDuration = Math.Max(allDuration, 
-						int_allDuration / (double)FrameRate);
+						allDurationInShots / FrameRate);
 				}
 				switch (loop)
 				{
