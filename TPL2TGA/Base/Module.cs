@@ -30,7 +30,7 @@ namespace TPL2TGA.Base
 		/// Field types written as plain registry values; any other type is treated as a nested
 		/// object or array and gets its own subkey.
 		/// </summary>
-		private static string[] eNames = new string[] { "System.SByte", "System.Int16", "System.Int32", "System.Int64", 
+		private static string[] primitiveTypeNames = new string[] { "System.SByte", "System.Int16", "System.Int32", "System.Int64", 
 			"System.Byte", "System.UInt16", "System.UInt32", "System.UInt64", 
 			"System.Single", "System.Double", "System.Decimal", "System.Boolean", 
 			"System.Char", "System.String" }; 
@@ -51,9 +51,8 @@ namespace TPL2TGA.Base
 			{
 				if (fi.IsStatic) continue;
 				isPrimitive = false;
-				foreach (string typ in eNames)
+				foreach (string typ in primitiveTypeNames)
 				{
-					fi.FieldType.ToString();
 					if (typ == fi.FieldType.ToString())
 					{
 						isPrimitive = true;
@@ -104,9 +103,8 @@ namespace TPL2TGA.Base
 			{
 				if (fi.IsStatic) continue;
 				isPrimitive = false;
-				foreach (string typ in eNames)
+				foreach (string typ in primitiveTypeNames)
 				{
-					fi.FieldType.ToString();
 					if (typ == fi.FieldType.ToString())
 					{
 						isPrimitive = true;
@@ -170,10 +168,10 @@ namespace TPL2TGA.Base
 			ResourceManager rm;
 			string resourceName = BaseName + "." + GetName() + ".Resource";
 			rm = new ResourceManager(resourceName, System.Reflection.Assembly.GetExecutingAssembly());
-			string resourceValue = "Name";
-			if (rm.GetString(resourceValue) != null)
+			string resourceKey = "Name";
+			if (rm.GetString(resourceKey) != null)
 			{
-				return (rm.GetString(resourceValue));
+				return (rm.GetString(resourceKey));
 			}
 			return (GetName());
 		}
@@ -182,13 +180,13 @@ namespace TPL2TGA.Base
 		/// Settings are loaded from the registry before Config.Module is assigned, so a stored
 		/// module value is always overwritten by Name.
 		/// </summary>
-		public Module(string n, int tc, int mv)
+		public Module(string name, int textCount, int movieCount)
 		{
-			Name = n;
+			Name = name;
 			InputFileExtension = Name;
 			InputFileRootTag = Name;
 			RegistryName = Name;
-			Config = new Settings(tc, mv);
+			Config = new Settings(textCount, movieCount);
 			LoadSettings();
 			Config.Module = Name;
 		}
@@ -310,11 +308,11 @@ namespace TPL2TGA.Base
 		/// </summary>
 		public void SavePreset(string fn)
 		{
-			FileInfo targetDirectory = new FileInfo(fn);
+			FileInfo presetFile = new FileInfo(fn);
 			XmlSerializer serializer = new XmlSerializer(typeof(Settings));
 			TextWriter writer = new StreamWriter(fn);
 			Settings tempPreset = new Settings(Config);
-			tempPreset.RelativePaths(targetDirectory.DirectoryName);
+			tempPreset.RelativePaths(presetFile.DirectoryName);
 			serializer.Serialize(writer, tempPreset);
 			writer.Close();
 		}
@@ -324,12 +322,12 @@ namespace TPL2TGA.Base
 		/// </summary>
 		public static Settings LoadPreset(string fn)
 		{
-			FileInfo targetDirectory = new FileInfo(fn);
+			FileInfo presetFile = new FileInfo(fn);
 			XmlSerializer serializer = new XmlSerializer(typeof(Settings));
 			Settings result;
 			using (FileStream fs = new FileStream(fn, FileMode.Open))
 				result = (Settings)serializer.Deserialize(fs);
-			result.AbsolutePaths(targetDirectory.DirectoryName);
+			result.AbsolutePaths(presetFile.DirectoryName);
 			return (result);
 		}
 

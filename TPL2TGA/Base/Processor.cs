@@ -42,12 +42,12 @@ namespace TPL2TGA.Base
 		/// Writes the text file, queues its render line in cmd and puts the image path into the AIR
 		/// entry; when checking, no file is written.
 		/// </summary>
-		private bool ProcessTextEntry(Data.TextEntry te, int entryCount, bool checking)
+		private bool ProcessTextEntry(Data.TextEntry te, int textIndex, bool checking)
 		{
-			Settings.TextInfo ti = Config.Texts[entryCount];
+			Settings.TextInfo ti = Config.Texts[textIndex];
 			string filePath;
-			string txtName = Config.PictureFileName(entryCount, 
-				count * Config.Texts.Length + entryCount);
+			string txtName = Config.PictureFileName(textIndex, 
+				count * Config.Texts.Length + textIndex);
 			filePath = basePath + txtName;
 
 			StreamWriter fw;
@@ -60,7 +60,7 @@ namespace TPL2TGA.Base
 			txts.Add(filePath + TXT_EXTENSION);
 			// Text type 0, 1 or 2 selects the prefix; any other value throws.
 			char[] types = { '-', '^', '#' };
-			string cmdLine = "\"" + ti.region + "\" \"" + types[ti.type] + filePath + ".txt\" \"" + filePath + ".tga\"";
+			string cmdLine = "\"" + ti.region + "\" \"" + types[ti.type] + filePath + TXT_EXTENSION + "\" \"" + filePath + TGA_EXTENSION + "\"";
 			if (ti.style != "")
 			{
 				cmdLine += " \"" + ti.style + "\" " + te.Style.ToString();
@@ -72,28 +72,28 @@ namespace TPL2TGA.Base
 			return (true);
 		}
 
-		private bool ProcessMovieEntry(Data.MovieEntry me, int entryCount)
+		private bool ProcessMovieEntry(Data.MovieEntry me, int movieIndex)
 		{
-			Settings.MovieInfo mi = Config.Movies[entryCount];
+			Settings.MovieInfo mi = Config.Movies[movieIndex];
 			double movieLength = me.length;
 			// Formats the length as hh:mm:ss.cc, e.g. 3725.5 s becomes 01:02:05.50; the hundredths
 			// are truncated, not rounded.
-			int a = (int) movieLength;
-			a = (int)((movieLength - a) * 100);
+			int hundredths = (int) movieLength;
+			hundredths = (int)((movieLength - hundredths) * 100);
 			movieLength = (int)movieLength;
-			int b = (int)movieLength / 3600;
+			int hours = (int)movieLength / 3600;
 			movieLength = movieLength % 3600;
-			int c = (int)movieLength / 60;
+			int minutes = (int)movieLength / 60;
 			movieLength = movieLength % 60;
-			int d = (int)movieLength;
+			int seconds = (int)movieLength;
 			StringBuilder entry = new StringBuilder("movie ");
 			if (mi.noWait == 1)
 			{
-				entry.Append(string.Format("({0:00}:{1:00}:{2:00}.{3:00}) ", b, c, d, a));
+				entry.Append(string.Format("({0:00}:{1:00}:{2:00}.{3:00}) ", hours, minutes, seconds, hundredths));
 			}
 			else
 			{
-				entry.Append(string.Format("{0:00}:{1:00}:{2:00}.{3:00} ", b, c, d, a));
+				entry.Append(string.Format("{0:00}:{1:00}:{2:00}.{3:00} ", hours, minutes, seconds, hundredths));
 			}
 			if (mi.crossfade != "")
 			{
@@ -136,17 +136,17 @@ namespace TPL2TGA.Base
 			logRecords = new ArrayList();
 
 			// Получить путь к входному файлу
-			FileInfo targetDirectory = new FileInfo(dt.GetFileName());
-			basePath = targetDirectory.DirectoryName + "\\";
+			FileInfo inputFile = new FileInfo(dt.GetFileName());
+			basePath = inputFile.DirectoryName + "\\";
 			string entryName;
-			if (targetDirectory.Extension.Length > 0)
+			if (inputFile.Extension.Length > 0)
 			{
-				entryName = targetDirectory.Name.Substring(0,
-					targetDirectory.Name.Length - targetDirectory.Extension.Length);
+				entryName = inputFile.Name.Substring(0,
+					inputFile.Name.Length - inputFile.Extension.Length);
 			}
 			else
 			{
-				entryName = targetDirectory.Name;
+				entryName = inputFile.Name;
 			}
 
 			// Формирует начальную строку AIR.

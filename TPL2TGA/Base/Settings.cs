@@ -17,14 +17,14 @@ namespace TPL2TGA.Base
 		/// The counts size the Texts and Movies arrays, and every slot gets a default entry, so
 		/// later loops never meet a null element.
 		/// </summary>
-		public Settings(int tc, int ms)//for deserialize;
+		public Settings(int textCount, int movieCount)//for deserialize;
 		{
-			Texts = new TextInfo[tc];
+			Texts = new TextInfo[textCount];
 			for (int i = 0; i < Texts.Length; ++i)
 			{
 				Texts[i] = new TextInfo();
 			}
-			Movies = new MovieInfo[ms];
+			Movies = new MovieInfo[movieCount];
 			for (int i = 0; i < Movies.Length; ++i)
 			{
 				Movies[i] = new MovieInfo();
@@ -67,7 +67,7 @@ namespace TPL2TGA.Base
 			}
 		}
 		public static string GetTextTagName(int index) { return "Text" + (index + 1); }
-		public static string PictureFileName(string prefix, int datec, int num, int val, string postfix)
+		public static string PictureFileName(string prefix, int date, int ciphers, int number, string postfix)
 		{
 			string[] dateControl = {
 				"yyyy_MM_dd",
@@ -91,35 +91,34 @@ namespace TPL2TGA.Base
 			if(postfix.Length > 0){
 				postfix = "_" + postfix;
 			}
-			string val_s = val.ToString();
-			// Zero padding only widens the number; a value with more digits than num is kept
+			string numberText = number.ToString();
+			// Zero padding only widens the number; a value with more digits than ciphers is kept
 			// whole, so 1234 with 3 ciphers stays "1234".
-			if(val_s.Length < num){
-				val_s = new string('0', (num - val_s.Length)) + val_s;
+			if(numberText.Length < ciphers){
+				numberText = new string('0', (ciphers - numberText.Length)) + numberText;
 			}
-			// Worked example: prefix "News", date 0, ciphers 3, val 7, postfix "a" gives "News_" +
+			// Worked example: prefix "News", date 0, ciphers 3, number 7, postfix "a" gives "News_" +
 			// today's date as yyyy_MM_dd + "_007_a". Only the prefix is trimmed, and only at its
-			// start; datec must be 0 to 9 or the lookup throws.
-			string res = prefix + System.DateTime.Today.ToString(dateControl[datec]) + "_" + val_s + postfix;
-			return res;
+			// start; date must be 0 to 9 or the lookup throws.
+			return prefix + System.DateTime.Today.ToString(dateControl[date]) + "_" + numberText + postfix;
 		}
-		public string PictureFileName(int txt, int count)
+		public string PictureFileName(int textIndex, int number)
 		{
-			TextInfo ti = Texts[txt];
-			return PictureFileName(ti.prefix, ti.date, ti.ciphers, count, ti.postfix);
+			TextInfo ti = Texts[textIndex];
+			return PictureFileName(ti.prefix, ti.date, ti.ciphers, number, ti.postfix);
 		}
 		void CheckImportantFileOption(System.Collections.ArrayList errors, string optionValue, string optionResourceName, string before)
 		{
 			if (optionValue == "")
 			{
-				errors.Add(before + string.Format((string)Utility.baseRes.GetString("errorNotSet"), (string)Utility.baseRes.GetString(optionResourceName)));
+				errors.Add(before + string.Format(Utility.baseRes.GetString("errorNotSet"), Utility.baseRes.GetString(optionResourceName)));
 				
 			}
 			else
 			{
 				if (!Utility.FileExists(optionValue))
 				{
-					errors.Add(before + (string)string.Format(Utility.baseRes.GetString("errorFileNotFound"), (string)optionValue));
+					errors.Add(before + string.Format(Utility.baseRes.GetString("errorFileNotFound"), optionValue));
 				}
 			}
 		}
@@ -128,7 +127,7 @@ namespace TPL2TGA.Base
 		{
 			if (optionValue != "" && !Utility.FileExists(optionValue))
 			{
-				errors.Add(before + (string)string.Format(Utility.baseRes.GetString("errorFileNotFound"), (string)optionValue));
+				errors.Add(before + string.Format(Utility.baseRes.GetString("errorFileNotFound"), optionValue));
 			}
 			
 		}
@@ -150,7 +149,7 @@ namespace TPL2TGA.Base
 				// and End may stay empty and are only checked when set.
 				if (ti.template == "")
 				{
-					errors.Add(before + (string)string.Format(rm.GetString("errorNotSet"), rm.GetString("optionPattern")));
+					errors.Add(before + string.Format(rm.GetString("errorNotSet"), rm.GetString("optionPattern")));
 				}
 				CheckImportantFileOption(errors, ti.region, "optionRegion", before);
 				CheckImportantFileOption(errors, ti.style, "optionStyle", before);
@@ -176,7 +175,7 @@ namespace TPL2TGA.Base
 				MovieInfo mi = Movies[i];
 				if (mi.template == "")
 				{
-					errors.Add(before + (string)string.Format(rm.GetString("errorNotSet"), rm.GetString("optionPattern")));
+					errors.Add(before + string.Format(rm.GetString("errorNotSet"), rm.GetString("optionPattern")));
 				}
 			}
 
@@ -237,14 +236,14 @@ namespace TPL2TGA.Base
 			public string crossfade = "";
 
 			public MovieInfo() { }
-			public MovieInfo(string s1, string s2, string s3)
+			public MovieInfo(string timecode, string crossfade, string template)
 			{
 				// A first capture ending in ")" is a bracketed timecode, which marks the movie as
 				// not waiting.
-				if (s1 != "" && s1.EndsWith(")"))
+				if (timecode != "" && timecode.EndsWith(")"))
 					this.noWait = 1;
-				this.crossfade = s2;
-				this.template = s3;
+				this.crossfade = crossfade;
+				this.template = template;
 			}
 			public MovieInfo(MovieInfo mi)
 			{

@@ -139,13 +139,13 @@ namespace TPL2TGA.Base
 			// The pattern is escaped, so it is matched literally after the object name, the
 			// optional timecode and the bracket options.
 			string re_s = @"titleObjLoad\s+(\S+)\s+((\(?\d+:\d+:\d+\.\d+\)?)|(0))?\s*(\[.*\]\s*)?" + Regex.Escape(pattern);
-			Regex res = new Regex(re_s);
-			MatchCollection ms = res.Matches(source.ToString());
-			if (ms.Count == 0)
+			Regex regex = new Regex(re_s);
+			MatchCollection matches = regex.Matches(source.ToString());
+			if (matches.Count == 0)
 			{
 				return false;
 			}
-			foreach (Match m in ms)
+			foreach (Match m in matches)
 			{
 				StringBuilder sb = new StringBuilder("titleObjLoad " + m.Groups[1].Value + " ");
 				// A missing timecode is written as 0, so every rewritten line carries an explicit
@@ -159,10 +159,9 @@ namespace TPL2TGA.Base
 
 				sb.Append(replace);
 
-				re_s = m.Groups[0].Value;
 				// Each matched text is replaced everywhere it appears, so identical lines are all
 				// rewritten by the first pass.
-				source.Replace(re_s, sb.ToString());
+				source.Replace(m.Groups[0].Value, sb.ToString());
 			}
 			return true;
 		}

@@ -50,8 +50,7 @@ namespace TPL2TGA.Base
 		}
 		public static ResourceManager GetBaseResources()
 		{
-			ResourceManager resources = new ResourceManager("TPL2TGA.Resource", Assembly.GetExecutingAssembly());
-			return resources;
+			return new ResourceManager("TPL2TGA.Resource", Assembly.GetExecutingAssembly());
 		}
 		public static ResourceManager baseRes = GetBaseResources();
 
@@ -148,8 +147,8 @@ namespace TPL2TGA.Base
 		{
 			dir = dir.ToLower();
 			target = target.ToLower();
-			string bTarget = target;
-			// dir, target ÇÕ \ Ç≈èIÇÌÇÁÇ»Ç¢Ç±Ç∆
+			string lowerTarget = target;
+			// A trailing backslash on dir is dropped before the shared prefix is measured.
 			if(dir.EndsWith("\\"))
 				dir = dir.Substring(0,dir.Length-1);
 
@@ -167,7 +166,7 @@ namespace TPL2TGA.Base
 			// and target "c:\data\x" the rest is "a\x", and for dir "c:\data2" and target
 			// "c:\data\x" dir keeps "2", so the whole lower-cased target is returned.
 			if(dir != "" || (!target.StartsWith("\\") && !target.StartsWith("/")))
-				return bTarget;
+				return lowerTarget;
 			target = target.Substring(1, target.Length-1);
 			return target;
 		}
