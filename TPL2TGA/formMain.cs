@@ -457,7 +457,7 @@ namespace TPL2TGA
 			this.buttonSavePreset.Text = resources.GetString("buttonSavePreset.Text");
 			this.buttonSavePreset.TextAlign = ((System.Drawing.ContentAlignment)(resources.GetObject("buttonSavePreset.TextAlign")));
 			this.buttonSavePreset.Visible = ((bool)(resources.GetObject("buttonSavePreset.Visible")));
-			this.buttonSavePreset.Click += new System.EventHandler(this.button1_Click);
+			this.buttonSavePreset.Click += new System.EventHandler(this.buttonSavePreset_Click);
 			// 
 			// groupBoxInput
 			// 
@@ -715,7 +715,7 @@ namespace TPL2TGA
 			currentModule.SaveSettings();
 		}
 
-		private void button1_Click(object sender, System.EventArgs e)
+		private void buttonSavePreset_Click(object sender, System.EventArgs e)
 		{
 			string fileName;
 
@@ -822,16 +822,16 @@ namespace TPL2TGA
 			cultures = new Hashtable();
 
 			IntPtr popuphandle = CreatePopupMenu();
-			uint resourceId =SC_LANGUAGE_FIRST;
+			uint menuId =SC_LANGUAGE_FIRST;
 
 			CultureInfo ci = new CultureInfo("en");
-			AppendMenu(popuphandle, MF_BYCOMMAND, resourceId, ci.DisplayName);
+			AppendMenu(popuphandle, MF_STRING, menuId, ci.DisplayName);
 			// English is stored as an empty culture name so the neutral resources built into the
 			// executable are used. Its id is always SC_LANGUAGE_FIRST, which is also the fallback
 			// when the saved culture is not found below.
-			cultures[resourceId.ToString()] = "";
-			entries[resourceId]=ci.DisplayName;
-			resourceId++;
+			cultures[menuId.ToString()] = "";
+			entries[menuId]=ci.DisplayName;
+			menuId++;
 
 			FileInfo fiExe = new FileInfo(Application.ExecutablePath);
 			DirectoryInfo di = new DirectoryInfo(fiExe.DirectoryName);
@@ -846,10 +846,10 @@ namespace TPL2TGA
 				if (fiExe.Exists)
 				{
 					ci = new CultureInfo(subDir.Name);
-					AppendMenu(popuphandle, MF_BYCOMMAND, resourceId, ci.DisplayName);
-					cultures[resourceId.ToString()] = ci.Name;
-					entries[resourceId]=ci.DisplayName;
-					resourceId++;
+					AppendMenu(popuphandle, MF_STRING, menuId, ci.DisplayName);
+					cultures[menuId.ToString()] = ci.Name;
+					entries[menuId]=ci.DisplayName;
+					menuId++;
 				}
 			}
 
@@ -877,7 +877,7 @@ namespace TPL2TGA
 				AppendMenu(system_menu, MF_POPUP, (uint)(int)popuphandle, res.GetString("menuLanguages"));
 			}
 			AppendMenu(system_menu, MF_SEPARATOR, SC_SEPARATOR, "");
-			AppendMenu(system_menu, MF_BYCOMMAND, SC_ABOUT, res.GetString("menuAbout"));
+			AppendMenu(system_menu, MF_STRING, SC_ABOUT, res.GetString("menuAbout"));
 
 			UpdateStart();
 		}
@@ -886,7 +886,7 @@ namespace TPL2TGA
 		{
 			if ((m.Msg == WM_SYSCOMMAND))
 			{
-				int id = ((IntPtr)m.WParam).ToInt32();
+				int id = m.WParam.ToInt32();
 
 				if (id == SC_ABOUT)
 				{

@@ -385,7 +385,7 @@ namespace TPL2TGA.DoubleTitles
 			// 
 			resources.ApplyResources(this.textBoxPrefix2, "textBoxPrefix2");
 			this.textBoxPrefix2.Name = "textBoxPrefix2";
-			this.textBoxPrefix2.TextChanged += new System.EventHandler(this.textBoxPrefix2_TextChanged_1);
+			this.textBoxPrefix2.TextChanged += new System.EventHandler(this.textBoxPrefix2_TextChanged);
 			// 
 			// labelPostfix2
 			// 

@@ -140,7 +140,7 @@ namespace TPL2TGA.DoubleTitles
 
             textBoxResult2.Text = Settings.PictureFileName(textBoxPrefix2.Text, comboBoxDate2.SelectedIndex, comboBoxNum2.Text.Length, 0, textBoxPostfix2.Text);
         }
-        private void textBoxPrefix2_TextChanged_1(object sender, EventArgs e)
+        private void textBoxPrefix2_TextChanged(object sender, EventArgs e)
         {
             UpdatePictureNameResult2();
         }

@@ -113,10 +113,10 @@ namespace TPL2TGA.MovieTitle
 
       // Index is the digit count beyond the length of the first item. If the first item has 1
       // character and ciphers is 3, index 2 is picked. Out-of-range counts fall back to index 0.
-      int ndigits = ti.ciphers - comboBoxNum1.Items[0].ToString().Length;
-      if((0<=ndigits) && (ndigits<comboBoxNum1.Items.Count))
+      int numIndex = ti.ciphers - comboBoxNum1.Items[0].ToString().Length;
+      if((0<=numIndex) && (numIndex<comboBoxNum1.Items.Count))
       {
-        comboBoxNum1.SelectedIndex = ndigits;
+        comboBoxNum1.SelectedIndex = numIndex;
       }
       else
       {
@@ -467,7 +467,7 @@ namespace TPL2TGA.MovieTitle
 			this.textBoxStyle1.TextAlign = ((System.Windows.Forms.HorizontalAlignment)(resources.GetObject("textBoxStyle1.TextAlign")));
 			this.textBoxStyle1.Visible = ((bool)(resources.GetObject("textBoxStyle1.Visible")));
 			this.textBoxStyle1.WordWrap = ((bool)(resources.GetObject("textBoxStyle1.WordWrap")));
-			this.textBoxStyle1.TextChanged += new System.EventHandler(this.textBoxStyle1_TextChanged_1);
+			this.textBoxStyle1.TextChanged += new System.EventHandler(this.textBoxStyle1_TextChanged);
 			// 
 			// textBoxRegion1
 			// 
@@ -494,7 +494,7 @@ namespace TPL2TGA.MovieTitle
 			this.textBoxRegion1.TextAlign = ((System.Windows.Forms.HorizontalAlignment)(resources.GetObject("textBoxRegion1.TextAlign")));
 			this.textBoxRegion1.Visible = ((bool)(resources.GetObject("textBoxRegion1.Visible")));
 			this.textBoxRegion1.WordWrap = ((bool)(resources.GetObject("textBoxRegion1.WordWrap")));
-			this.textBoxRegion1.TextChanged += new System.EventHandler(this.textBoxRegion1_TextChanged_1);
+			this.textBoxRegion1.TextChanged += new System.EventHandler(this.textBoxRegion1_TextChanged);
 			// 
 			// buttonRegionFile1
 			// 
@@ -1281,7 +1281,7 @@ namespace TPL2TGA.MovieTitle
 			this.textBoxFrwTitle.TextAlign = ((System.Windows.Forms.HorizontalAlignment)(resources.GetObject("textBoxFrwTitle.TextAlign")));
 			this.textBoxFrwTitle.Visible = ((bool)(resources.GetObject("textBoxFrwTitle.Visible")));
 			this.textBoxFrwTitle.WordWrap = ((bool)(resources.GetObject("textBoxFrwTitle.WordWrap")));
-			this.textBoxFrwTitle.TextChanged += new System.EventHandler(this.textBoxFrwTitle_TextChanged_1);
+			this.textBoxFrwTitle.TextChanged += new System.EventHandler(this.textBoxFrwTitle_TextChanged);
 			// 
 			// buttonBrowseFrwTitle
 			// 
@@ -1427,7 +1427,7 @@ namespace TPL2TGA.MovieTitle
 			this.buttonBrowseEnd.Text = resources.GetString("buttonBrowseEnd.Text");
 			this.buttonBrowseEnd.TextAlign = ((System.Drawing.ContentAlignment)(resources.GetObject("buttonBrowseEnd.TextAlign")));
 			this.buttonBrowseEnd.Visible = ((bool)(resources.GetObject("buttonBrowseEnd.Visible")));
-			this.buttonBrowseEnd.Click += new System.EventHandler(this.buttonEnd_Click);
+			this.buttonBrowseEnd.Click += new System.EventHandler(this.buttonBrowseEnd_Click);
 			// 
 			// buttonCancel
 			// 
@@ -1811,7 +1811,7 @@ namespace TPL2TGA.MovieTitle
         buttonViewBegin.Enabled = false;
       }
     }
-    private void buttonEnd_Click(object sender, System.EventArgs e)
+    private void buttonBrowseEnd_Click(object sender, System.EventArgs e)
     {
       string s = TPL2TGA.Base.Utility.DoOpenDialog(TPL2TGA.Base.Utility.AIR_FILTER, textBoxEnd.Text, sRef.pathAir);
 
@@ -1851,17 +1851,17 @@ namespace TPL2TGA.MovieTitle
       }
     }
 
-    private void textBoxFrwTitle_TextChanged_1(object sender, System.EventArgs e)
+    private void textBoxFrwTitle_TextChanged(object sender, System.EventArgs e)
     {
       UpdateOk();
     }
 
-    private void textBoxRegion1_TextChanged_1(object sender, System.EventArgs e)
+    private void textBoxRegion1_TextChanged(object sender, System.EventArgs e)
     {
       UpdateOk();
     }
 
-    private void textBoxStyle1_TextChanged_1(object sender, System.EventArgs e)
+    private void textBoxStyle1_TextChanged(object sender, System.EventArgs e)
     {
       UpdateOk();
     }
